@@ -1,0 +1,719 @@
+using System;
+using System.Drawing;
+using System.Xml.Serialization;
+using System.Windows.Forms;
+using System.Drawing.Design;
+
+namespace AdvCreater
+{
+    /// <summary>
+    /// Base button keeper for Windows Application Forms.
+    /// </summary>
+    [Serializable()]
+    public class ButtonKeeperClass : ControlKeeperClass
+    {
+        private AutoSizeMode _AutoSizeMode;
+
+        private DialogResult _DialogResult;
+
+        private bool _AutoEllipsis;
+
+        private bool _AutoSize;
+
+        private Color _BackColor;
+
+        private FlatStyle _FlatStyle;
+
+        private Image _Image;
+
+        private ContentAlignment _ImageAlign;
+
+        private int _ImageIndex;
+
+        private string _ImageKey;
+
+        private ImeMode _ImeMode;
+
+        private string _Text;
+
+        private ContentAlignment _TextAlign;
+
+        private TextImageRelation _TextImageRelation;
+
+        private bool _UseMnemonic;
+
+        private bool _UseCompatibleTextRendering;
+
+        private bool _UseVisualStyleBackColor;
+
+        private string _AccessibleDefaultActionDescription;
+
+        private string _AccessibleDescription;
+
+        private string _AccessibleName;
+
+        private AccessibleRole _AccessibleRole;
+
+        private bool _AllowDrop;
+
+        private AnchorStyles _Anchor;
+
+        private Point _AutoScrollOffset;
+
+        private Image _BackgroundImage;
+
+        private ImageLayout _BackgroundImageLayout;
+
+        private Rectangle _Bounds;
+
+        private bool _Capture;
+
+        private bool _CausesValidation;
+
+        private System.Drawing.Size _ClientSize;
+
+        private DockStyle _Dock;
+
+        private bool _Enabled;
+
+        public XmlFont _xmlFont; //This property will be serialized
+
+        [XmlIgnore()]
+        public System.Drawing.Font Font
+        {
+            get
+            {
+                return new Font(this._xmlFont.FontFamily, this._xmlFont.Size, 
+                    this._xmlFont.Style, this._xmlFont.GraphicsUnit);
+            }
+            set
+            {
+                _xmlFont.FontFamily = value.FontFamily.Name;
+                _xmlFont.GraphicsUnit = value.Unit;
+                _xmlFont.Size = value.Size;
+                _xmlFont.Style = value.Style;
+            }
+        }
+
+        public XMLForeColor _xmlForeColor; //This property will be serialized
+
+        public System.Drawing.Color ForeColor
+        {
+            get
+            {
+                System.Drawing.Color colorToReturn = new Color();
+                colorToReturn = Color.FromArgb(this._xmlForeColor.Alpha, this._xmlForeColor.Red,
+                    this._xmlForeColor.Green, this._xmlForeColor.Blue);
+                return colorToReturn;
+            }
+            set
+            {
+                this._xmlForeColor.Alpha = value.A;
+                this._xmlForeColor.Red = value.R;
+                this._xmlForeColor.Green = value.G;
+                this._xmlForeColor.Blue = value.B;
+            }
+        }
+
+        private int _Height;
+
+        private bool _IsAccessible;
+
+        private int _Left;
+
+        private Point _Location;
+
+        private Padding _Margin;
+
+        private Size _MaximumSize;
+
+        private Size _MinimumSize;
+
+        private RightToLeft _RightToLeft;
+
+        private Size _Size;
+
+        private int _TabIndex;
+
+        private bool _TabStop;
+
+        private object _Tag;
+
+        private int _Top;
+
+        private bool _UseWaitCursor;
+
+        private bool _Visible;
+
+        private int _Width;
+
+        private Padding _Padding;
+
+        public ButtonKeeperClass()
+        { 
+        }
+
+        /// <summary>
+        /// Creates the button control.
+        /// </summary>
+        /// <returns>Returns turbo-constructed control. Keeper properties are null.</returns>
+        public override Control CreateControl()
+        {
+            Control _objectToReturn;
+            _objectToReturn = new Button();
+
+            return _objectToReturn;
+        }
+
+        /// <summary>
+        /// Post-copy method.
+        /// </summary>
+        /// <param name="ControlToCopyTo">Control to copy to.</param>
+        public override void PostCopyProcedure(Control ControlToCopyTo)
+        {
+            
+        }
+
+        #region Properties
+        public AutoSizeMode AutoSizeMode
+        {
+            get
+            {
+                return this._AutoSizeMode;
+            }
+            set
+            {
+                this._AutoSizeMode = value;
+            }
+        }
+        public DialogResult DialogResult
+        {
+            get
+            {
+                return this._DialogResult;
+            }
+            set
+            {
+                this._DialogResult = value;
+            }
+        }
+        public bool AutoEllipsis
+        {
+            get
+            {
+                return this._AutoEllipsis;
+            }
+            set
+            {
+                this._AutoEllipsis = value;
+            }
+        }
+        public bool AutoSize
+        {
+            get
+            {
+                return this._AutoSize;
+            }
+            set
+            {
+                this._AutoSize = value;
+            }
+        }
+        public Color BackColor
+        {
+            get
+            {
+                return this._BackColor;
+            }
+            set
+            {
+                this._BackColor = value;
+            }
+        }
+        public FlatStyle FlatStyle
+        {
+            get
+            {
+                return this._FlatStyle;
+            }
+            set
+            {
+                this._FlatStyle = value;
+            }
+        }
+        public Image Image
+        {
+            get
+            {
+                return this._Image;
+            }
+            set
+            {
+                this._Image = value;
+            }
+        }
+        public ContentAlignment ImageAlign
+        {
+            get
+            {
+                return this._ImageAlign;
+            }
+            set
+            {
+                this._ImageAlign = value;
+            }
+        }
+        public int ImageIndex
+        {
+            get
+            {
+                return this._ImageIndex;
+            }
+            set
+            {
+                this._ImageIndex = value;
+            }
+        }
+        public string ImageKey
+        {
+            get
+            {
+                return this._ImageKey;
+            }
+            set
+            {
+                this._ImageKey = value;
+            }
+        }
+        public ImeMode ImeMode
+        {
+            get
+            {
+                return this._ImeMode;
+            }
+            set
+            {
+                this._ImeMode = value;
+            }
+        }
+        public string Text
+        {
+            get
+            {
+                return this._Text;
+            }
+            set
+            {
+                this._Text = value;
+            }
+        }
+        public ContentAlignment TextAlign
+        {
+            get
+            {
+                return this._TextAlign;
+            }
+            set
+            {
+                this._TextAlign = value;
+            }
+        }
+        public TextImageRelation TextImageRelation
+        {
+            get
+            {
+                return this._TextImageRelation;
+            }
+            set
+            {
+                this._TextImageRelation = value;
+            }
+        }
+        public bool UseMnemonic
+        {
+            get
+            {
+                return this._UseMnemonic;
+            }
+            set
+            {
+                this._UseMnemonic = value;
+            }
+        }
+        public bool UseCompatibleTextRendering
+        {
+            get
+            {
+                return this._UseCompatibleTextRendering;
+            }
+            set
+            {
+                this._UseCompatibleTextRendering = value;
+            }
+        }
+        public bool UseVisualStyleBackColor
+        {
+            get
+            {
+                return this._UseVisualStyleBackColor;
+            }
+            set
+            {
+                this._UseVisualStyleBackColor = value;
+            }
+        }
+        public string AccessibleDefaultActionDescription
+        {
+            get
+            {
+                return this._AccessibleDefaultActionDescription;
+            }
+            set
+            {
+                this._AccessibleDefaultActionDescription = value;
+            }
+        }
+        public string AccessibleDescription
+        {
+            get
+            {
+                return this._AccessibleDescription;
+            }
+            set
+            {
+                this._AccessibleDescription = value;
+            }
+        }
+        public string AccessibleName
+        {
+            get
+            {
+                return this._AccessibleName;
+            }
+            set
+            {
+                this._AccessibleName = value;
+            }
+        }
+        public AccessibleRole AccessibleRole
+        {
+            get
+            {
+                return this._AccessibleRole;
+            }
+            set
+            {
+                this._AccessibleRole = value;
+            }
+        }
+        public bool AllowDrop
+        {
+            get
+            {
+                return this._AllowDrop;
+            }
+            set
+            {
+                this._AllowDrop = value;
+            }
+        }
+        public AnchorStyles Anchor
+        {
+            get
+            {
+                return this._Anchor;
+            }
+            set
+            {
+                this._Anchor = value;
+            }
+        }
+        public Point AutoScrollOffset
+        {
+            get
+            {
+                return this._AutoScrollOffset;
+            }
+            set
+            {
+                this._AutoScrollOffset = value;
+            }
+        }
+        public Image BackgroundImage
+        {
+            get
+            {
+                return this._BackgroundImage;
+            }
+            set
+            {
+                this._BackgroundImage = value;
+            }
+        }
+        public ImageLayout BackgroundImageLayout
+        {
+            get
+            {
+                return this._BackgroundImageLayout;
+            }
+            set
+            {
+                this._BackgroundImageLayout = value;
+            }
+        }
+        public Rectangle Bounds
+        {
+            get
+            {
+                return this._Bounds;
+            }
+            set
+            {
+                this._Bounds = value;
+            }
+        }
+        public bool Capture
+        {
+            get
+            {
+                return this._Capture;
+            }
+            set
+            {
+                this._Capture = value;
+            }
+        }
+        public bool CausesValidation
+        {
+            get
+            {
+                return this._CausesValidation;
+            }
+            set
+            {
+                this._CausesValidation = value;
+            }
+        }
+        public Size ClientSize
+        {
+            get
+            {
+                return this._ClientSize;
+            }
+            set
+            {
+                this._ClientSize = value;
+            }
+        }
+        public DockStyle Dock
+        {
+            get
+            {
+                return this._Dock;
+            }
+            set
+            {
+                this._Dock = value;
+            }
+        }
+        public bool Enabled
+        {
+            get
+            {
+                return this._Enabled;
+            }
+            set
+            {
+                this._Enabled = value;
+            }
+        }
+        public int Height
+        {
+            get
+            {
+                return this._Height;
+            }
+            set
+            {
+                this._Height = value;
+            }
+        }
+        public bool IsAccessible
+        {
+            get
+            {
+                return this._IsAccessible;
+            }
+            set
+            {
+                this._IsAccessible = value;
+            }
+        }
+        public int Left
+        {
+            get
+            {
+                return this._Left;
+            }
+            set
+            {
+                this._Left = value;
+            }
+        }
+        public System.Drawing.Point Location
+        {
+            get
+            {
+                return this._Location;
+            }
+            set
+            {
+                this._Location = value;
+            }
+        }
+        public Padding Margin
+        {
+            get
+            {
+                return this._Margin;
+            }
+            set
+            {
+                this._Margin = value;
+            }
+        }
+        public Size MaximumSize
+        {
+            get
+            {
+                return this._MaximumSize;
+            }
+            set
+            {
+                this._MaximumSize = value;
+            }
+        }
+        public Size MinimumSize
+        {
+            get
+            {
+                return this._MinimumSize;
+            }
+            set
+            {
+                this._MinimumSize = value;
+            }
+        }
+        public RightToLeft RightToLeft
+        {
+            get
+            {
+                return this._RightToLeft;
+            }
+            set
+            {
+                this._RightToLeft = value;
+            }
+        }
+        public Size Size
+        {
+            get
+            {
+                return this._Size;
+            }
+            set
+            {
+                this._Size = value;
+            }
+        }
+        public int TabIndex
+        {
+            get
+            {
+                return this._TabIndex;
+            }
+            set
+            {
+                this._TabIndex = value;
+            }
+        }
+        public bool TabStop
+        {
+            get
+            {
+                return this._TabStop;
+            }
+            set
+            {
+                this._TabStop = value;
+            }
+        }
+        public object Tag
+        {
+            get
+            {
+                return this._Tag;
+            }
+            set
+            {
+                this._Tag = value;
+            }
+        }
+        public int Top
+        {
+            get
+            {
+                return this._Top;
+            }
+            set
+            {
+                this._Top = value;
+            }
+        }
+        public bool UseWaitCursor
+        {
+            get
+            {
+                return this._UseWaitCursor;
+            }
+            set
+            {
+                this._UseWaitCursor = value;
+            }
+        }
+        public bool Visible
+        {
+            get
+            {
+                return this._Visible;
+            }
+            set
+            {
+                this._Visible = value;
+            }
+        }
+        public int Width
+        {
+            get
+            {
+                return this._Width;
+            }
+            set
+            {
+                this._Width = value;
+            }
+        }
+        public Padding Padding
+        {
+            get
+            {
+                return this._Padding;
+            }
+            set
+            {
+                this._Padding = value;
+            }
+        }
+        #endregion
+    }
+}
