@@ -97,6 +97,7 @@ namespace AdvCreater
 
         public XMLForeColor _xmlForeColor; //This property will be serialized
 
+        [XmlIgnore()]
         public System.Drawing.Color ForeColor
         {
             get

@@ -60,7 +60,14 @@ namespace AdvCreater
                 if (Uri.TryCreate(_clickUrl, UriKind.Absolute, out clickUri)
                     && (clickUri.Scheme == Uri.UriSchemeHttp || clickUri.Scheme == Uri.UriSchemeHttps))
                 {
-                    System.Diagnostics.Process.Start(_clickUrl);
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    {
+                        System.Diagnostics.Process.Start("xdg-open", _clickUrl);
+                    }
+                    else
+                    {
+                        System.Diagnostics.Process.Start(_clickUrl);
+                    }
                 }
             }
         }
@@ -105,6 +112,9 @@ namespace AdvCreater
                         }
                     }
                 }
+
+                //Taking click link
+                ClickLinks.TryGetValue(ControlToKeep.Name, out this._clickUrl);
             }
             catch (Exception)
             {
