@@ -20,7 +20,7 @@ namespace AdvCreater
 
         private bool _AutoSize;
 
-        private Color _BackColor;
+        public XMLForeColor _xmlBackColor; //This property will be serialized
 
         private FlatStyle _FlatStyle;
 
@@ -220,15 +220,20 @@ namespace AdvCreater
                 this._AutoSize = value;
             }
         }
+        [XmlIgnore()]
         public Color BackColor
         {
             get
             {
-                return this._BackColor;
+                return Color.FromArgb(this._xmlBackColor.Alpha, this._xmlBackColor.Red,
+                    this._xmlBackColor.Green, this._xmlBackColor.Blue);
             }
             set
             {
-                this._BackColor = value;
+                this._xmlBackColor.Alpha = value.A;
+                this._xmlBackColor.Red = value.R;
+                this._xmlBackColor.Green = value.G;
+                this._xmlBackColor.Blue = value.B;
             }
         }
         public FlatStyle FlatStyle
@@ -242,6 +247,7 @@ namespace AdvCreater
                 this._FlatStyle = value;
             }
         }
+        [XmlIgnore()]
         public Image Image
         {
             get
@@ -440,6 +446,7 @@ namespace AdvCreater
                 this._AutoScrollOffset = value;
             }
         }
+        [XmlIgnore()]
         public Image BackgroundImage
         {
             get

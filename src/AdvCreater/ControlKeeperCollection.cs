@@ -66,8 +66,14 @@ namespace AdvCreater
         {
             XmlSerializer serializer = new XmlSerializer(typeof(ControlKeeperCollection));
             TextWriter textWriter = new StreamWriter(Path);
-            serializer.Serialize(textWriter, this);
-            textWriter.Close();
+            try
+            {
+                serializer.Serialize(textWriter, this);
+            }
+            finally
+            {
+                textWriter.Close();
+            }
         }
 
         /// <summary>
@@ -247,12 +253,11 @@ namespace AdvCreater
             HttpWebRequest request = WebRequest.Create(remoteUri) as HttpWebRequest;
 
             //Get response from URL  
-            using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
-            {
-                //Convert response to text reader
-                StreamReader sr = new StreamReader(response.GetResponseStream());
-                return sr;
-            }
+            HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+
+            //Convert response to text reader
+            StreamReader sr = new StreamReader(response.GetResponseStream());
+            return sr;
         }
     }
 }

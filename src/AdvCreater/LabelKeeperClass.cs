@@ -58,7 +58,7 @@ namespace AdvCreater
 
         private Point _AutoScrollOffset;
 
-        private Color _BackColor;
+        public XMLForeColor _xmlBackColor; //This property will be serialized
 
         private Rectangle _Bounds;
 
@@ -192,6 +192,7 @@ namespace AdvCreater
                 this._AutoEllipsis = value;
             }
         }
+        [XmlIgnore()]
         public Image BackgroundImage
         {
             get
@@ -236,6 +237,7 @@ namespace AdvCreater
                 this._FlatStyle = value;
             }
         }
+        [XmlIgnore()]
         public Image Image
         {
             get
@@ -423,15 +425,20 @@ namespace AdvCreater
                 this._AutoScrollOffset = value;
             }
         }
+        [XmlIgnore()]
         public Color BackColor
         {
             get
             {
-                return this._BackColor;
+                return Color.FromArgb(this._xmlBackColor.Alpha, this._xmlBackColor.Red,
+                    this._xmlBackColor.Green, this._xmlBackColor.Blue);
             }
             set
             {
-                this._BackColor = value;
+                this._xmlBackColor.Alpha = value.A;
+                this._xmlBackColor.Red = value.R;
+                this._xmlBackColor.Green = value.G;
+                this._xmlBackColor.Blue = value.B;
             }
         }
         public Rectangle Bounds

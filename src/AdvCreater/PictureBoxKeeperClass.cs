@@ -11,7 +11,7 @@ namespace AdvCreater
     private bool _AllowDrop;
     private BorderStyle _BorderStyle;
     private bool _CausesValidation;
-    private Color _ForeColor;
+    public XMLForeColor _xmlForeColor;
     public XmlFont _xmlFont;
     private string _ImageLocation;
     private ImeMode _ImeMode;
@@ -28,7 +28,7 @@ namespace AdvCreater
     private AnchorStyles _Anchor;
     private bool _AutoSize;
     private Point _AutoScrollOffset;
-    private Color _BackColor;
+    public XMLForeColor _xmlBackColor;
     private Image _BackgroundImage;
     private ImageLayout _BackgroundImageLayout;
     private Rectangle _Bounds;
@@ -95,15 +95,19 @@ namespace AdvCreater
             this._CausesValidation = value;
         }
     }
+    [XmlIgnore]
     public Color ForeColor
     {
         get
         {
-            return this._ForeColor;
+            return Color.FromArgb(this._xmlForeColor.Alpha, this._xmlForeColor.Red, this._xmlForeColor.Green, this._xmlForeColor.Blue);
         }
         set
         {
-            this._ForeColor = value;
+            this._xmlForeColor.Alpha = value.A;
+            this._xmlForeColor.Red = value.R;
+            this._xmlForeColor.Green = value.G;
+            this._xmlForeColor.Blue = value.B;
         }
     }
     [XmlIgnore]
@@ -287,17 +291,22 @@ namespace AdvCreater
             this._AutoScrollOffset = value;
         }
     }
+    [XmlIgnore]
     public Color BackColor
     {
         get
         {
-            return this._BackColor;
+            return Color.FromArgb(this._xmlBackColor.Alpha, this._xmlBackColor.Red, this._xmlBackColor.Green, this._xmlBackColor.Blue);
         }
         set
         {
-            this._BackColor = value;
+            this._xmlBackColor.Alpha = value.A;
+            this._xmlBackColor.Red = value.R;
+            this._xmlBackColor.Green = value.G;
+            this._xmlBackColor.Blue = value.B;
         }
     }
+    [XmlIgnore]
     public Image BackgroundImage
     {
         get

@@ -94,6 +94,8 @@ namespace AdvCreater.Tests
         public void LoadFromFileKeepsTheKeepersAndGivesNullForMissingOrMalformedFiles()
         {
             Panel ad = MakeAd();
+            ad.Controls[0].BackColor = Color.Gold;
+            ((Button)ad.Controls[2]).Image = new Bitmap(4, 4);
             string path = Path.GetTempFileName();
             try
             {
@@ -113,6 +115,7 @@ namespace AdvCreater.Tests
                 Assert.Equal(new Point(10, 50), ((PictureBoxKeeperClass)loaded.ControlCollection[1]).Location);
                 Assert.Equal(new Point(10, 130), more.Location);
                 Assert.Equal(Color.DarkBlue.ToArgb(), more.ForeColor.ToArgb());
+                Assert.Equal(Color.Gold.ToArgb(), title.BackColor.ToArgb());
 
                 Assert.Null(ControlKeeperCollection.DeserializeFromLocalFile(path + ".missing"));
                 File.WriteAllText(path, "<ControlKeeperCollection><ControlCollection>");
