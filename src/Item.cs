@@ -1,6 +1,6 @@
 /// <summary>
 /// Item of the hosting program, handed on by ItemHandler.
 /// </summary>
-public class ae
+public class Item
 {
 }
