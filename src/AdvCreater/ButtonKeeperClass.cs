@@ -102,10 +102,8 @@ namespace AdvCreater
         {
             get
             {
-                System.Drawing.Color colorToReturn = new Color();
-                colorToReturn = Color.FromArgb(this._xmlForeColor.Alpha, this._xmlForeColor.Red,
+                return Color.FromArgb(this._xmlForeColor.Alpha, this._xmlForeColor.Red,
                     this._xmlForeColor.Green, this._xmlForeColor.Blue);
-                return colorToReturn;
             }
             set
             {
@@ -160,10 +158,7 @@ namespace AdvCreater
         /// <returns>Returns turbo-constructed control. Keeper properties are null.</returns>
         public override Control CreateControl()
         {
-            Control _objectToReturn;
-            _objectToReturn = new Button();
-
-            return _objectToReturn;
+            return new Button();
         }
 
         /// <summary>

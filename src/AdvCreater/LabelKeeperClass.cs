@@ -98,10 +98,8 @@ namespace AdvCreater
         {
             get
             {
-                Color colorToReturn = new Color();
-                colorToReturn = Color.FromArgb(this._xmlForeColor.Alpha, this._xmlForeColor.Red,
+                return Color.FromArgb(this._xmlForeColor.Alpha, this._xmlForeColor.Red,
                     this._xmlForeColor.Green, this._xmlForeColor.Blue);
-                return colorToReturn;
             }
             set
             {
@@ -154,10 +152,7 @@ namespace AdvCreater
         /// <returns>Returns turbo-constructed control. Keeper properties are null.</returns>
         public override Control CreateControl()
         {
-            Control _objectToReturn;
-            _objectToReturn = new System.Windows.Forms.Label();
-
-            return _objectToReturn;
+            return new Label();
         }
 
         /// <summary>

@@ -56,8 +56,7 @@ namespace AdvCreater
 
     public override Control CreateControl()
     {
-        Control result = new PictureBox();
-        return result;
+        return new PictureBox();
     }
 
         public override void PostCopyProcedure(Control ControlToCopyTo) { 
