@@ -115,8 +115,7 @@ namespace AdvCreater
                 {
                     //Convert response to text reader
                     StreamReader sr = new StreamReader(response.GetResponseStream());
-                    ControlKeeperCollection ControlKeeperCollectionToReturn = DeserializeFromTextReader(sr);
-                    return ControlKeeperCollectionToReturn;
+                    return DeserializeFromTextReader(sr);
                 }
             }
             catch (Exception)
@@ -131,8 +130,7 @@ namespace AdvCreater
         /// <returns>Returns an object of class ControlKeeperCollection or NULL if failed to deserialize.</returns>
         private static ControlKeeperCollection DeserializeFromTextReader(TextReader FromText)
         {
-            Type collectionType = typeof(ControlKeeperCollection);
-            XmlSerializer ser = new XmlSerializer(collectionType, new Type[] {
+            XmlSerializer ser = new XmlSerializer(typeof(ControlKeeperCollection), new Type[] {
                 typeof(LabelKeeperClass),
                 typeof(PictureBoxKeeperClass),
                 typeof(ButtonKeeperClass),
@@ -170,14 +168,11 @@ namespace AdvCreater
             _backgroundColor.Green = ControlsContainer.BackColor.G;
             _backgroundColor.Blue = ControlsContainer.BackColor.B;
 
-            Type controlTypeName;
             ControlKeeperClass tempObject;
 
             foreach (Control Control in ControlsContainer.Controls)
             {
-                controlTypeName = Control.GetType();
-
-                switch (controlTypeName.Name)
+                switch (Control.GetType().Name)
                 {
                     case "Label":
                         tempObject = new LabelKeeperClass();
@@ -256,8 +251,7 @@ namespace AdvCreater
             HttpWebResponse response = request.GetResponse() as HttpWebResponse;
 
             //Convert response to text reader
-            StreamReader sr = new StreamReader(response.GetResponseStream());
-            return sr;
+            return new StreamReader(response.GetResponseStream());
         }
     }
 }
