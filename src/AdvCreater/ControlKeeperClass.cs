@@ -129,13 +129,13 @@ namespace AdvCreater
         {
             try
             {
-                PropertyDescriptorCollection _sourceProps = TypeDescriptor.GetProperties(Control);
-                PropertyDescriptorCollection _copyToProps = TypeDescriptor.GetProperties(this);
+                PropertyDescriptorCollection _copyToProps = TypeDescriptor.GetProperties(Control);
+                PropertyDescriptorCollection _sourceProps = TypeDescriptor.GetProperties(this);
                 PropertyDescriptor foundProperty;
 
-                foreach (PropertyDescriptor propertyToCopy in _copyToProps)
+                foreach (PropertyDescriptor propertyToCopy in _sourceProps)
                 {
-                    foundProperty = _sourceProps.Find(propertyToCopy.Name, false);
+                    foundProperty = _copyToProps.Find(propertyToCopy.Name, false);
 
                     if (foundProperty != null)
                     {
