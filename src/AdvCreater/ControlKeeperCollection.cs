@@ -168,26 +168,26 @@ namespace AdvCreater
             _backgroundColor.Green = ControlsContainer.BackColor.G;
             _backgroundColor.Blue = ControlsContainer.BackColor.B;
 
-            ControlKeeperClass tempObject;
+            ControlKeeperClass keeper;
 
             foreach (Control Control in ControlsContainer.Controls)
             {
                 switch (Control.GetType().Name)
                 {
                     case "Label":
-                        tempObject = new LabelKeeperClass();
-                        tempObject.CopyPropertiesFromControl(Control, ClickLinks);
-                        _controlCollection.Add(tempObject);
+                        keeper = new LabelKeeperClass();
+                        keeper.CopyPropertiesFromControl(Control, ClickLinks);
+                        _controlCollection.Add(keeper);
                         break;
                     case "PictureBox":
-                        tempObject = new PictureBoxKeeperClass();
-                        tempObject.CopyPropertiesFromControl(Control, ClickLinks);
-                        _controlCollection.Add(tempObject);
+                        keeper = new PictureBoxKeeperClass();
+                        keeper.CopyPropertiesFromControl(Control, ClickLinks);
+                        _controlCollection.Add(keeper);
                         break;
                     case "Button":
-                        tempObject = new ButtonKeeperClass();
-                        tempObject.CopyPropertiesFromControl(Control, ClickLinks);
-                        _controlCollection.Add(tempObject);
+                        keeper = new ButtonKeeperClass();
+                        keeper.CopyPropertiesFromControl(Control, ClickLinks);
+                        _controlCollection.Add(keeper);
                         break;
                     default:
                         break;
@@ -210,9 +210,9 @@ namespace AdvCreater
             ControlContainer.BackColor = Color.FromArgb(_backgroundColor.Alpha, _backgroundColor.Red,
                 _backgroundColor.Green, _backgroundColor.Blue);
 
-            foreach (ControlKeeperClass keeped in _controlCollection)
+            foreach (ControlKeeperClass keeper in _controlCollection)
             {
-                ControlContainer.Controls.Add(keeped.GetControl());
+                ControlContainer.Controls.Add(keeper.GetControl());
             }
         }
 
@@ -224,11 +224,11 @@ namespace AdvCreater
         /// <returns>Returns true if success.</returns>
         public bool AddClickLink(string ControlName, string ClickLink)
         {
-            foreach (ControlKeeperClass temp in this.ControlCollection)
+            foreach (ControlKeeperClass keeper in this.ControlCollection)
             {
-                if (temp.Name == ControlName)
+                if (keeper.Name == ControlName)
                 {
-                    temp.ClickURL = ClickLink;
+                    keeper.ClickURL = ClickLink;
                     return true;
                 }
             }
