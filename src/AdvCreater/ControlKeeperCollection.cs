@@ -139,17 +139,14 @@ namespace AdvCreater
                 typeof(Bitmap),
                 typeof(MemoryStream),
                 typeof(XMLForeColor)});
-            ControlKeeperCollection CollectionToReturn;
             try
             {
-                CollectionToReturn = (ControlKeeperCollection)ser.Deserialize(FromText);
+                return (ControlKeeperCollection)ser.Deserialize(FromText);
             }
             catch (Exception)
             {
-                CollectionToReturn = null;
+                return null;
             }
-
-            return CollectionToReturn;
         }
         /// <summary>
         /// Constructs control collection from container.
